@@ -5,7 +5,6 @@ using System.Windows;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
 using System.Threading;
-using System.Windows.Media.Animation;
 using Piskvorky.Resources;
 using Piskvorky.PiskvorkyServices;
 using System.Text.RegularExpressions;

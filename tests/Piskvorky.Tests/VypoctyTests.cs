@@ -1,0 +1,92 @@
+using Xunit;
+
+namespace Piskvorky.Tests
+{
+    public class VypoctyTests
+    {
+        private static Vypocty.EStavHry Zahraj(Vypocty vypocty, Vypocty.EStavPolicka hrac, params int[] souradnice)
+        {
+            Vypocty.EStavHry stav = Vypocty.EStavHry.Bezici;
+            for (int i = 0; i < souradnice.Length; i += 2)
+            {
+                Assert.Equal(Vypocty.EStavHry.Bezici, stav);
+                stav = vypocty.PridejTah(new Tah(souradnice[i], souradnice[i + 1], hrac));
+            }
+            return stav;
+        }
+
+        [Theory]
+        [InlineData(4, 8, 1, 0)]   // vodorovně k pravému dolnímu rohu
+        [InlineData(0, 0, 0, 1)]   // svisle podél levého okraje
+        [InlineData(4, 4, 1, 1)]   // šikmo do rohu
+        [InlineData(8, 0, -1, 1)]  // šikmo z pravého horního rohu
+        public void PetVRadeVyhrava(int x, int y, int dx, int dy)
+        {
+            Vypocty vypocty = new Vypocty(9);
+            int[] tahy = new int[10];
+            for (int i = 0; i < 5; i++)
+            {
+                tahy[2 * i] = x + i * dx;
+                tahy[2 * i + 1] = y + i * dy;
+            }
+            Assert.Equal(Vypocty.EStavHry.Vyhra, Zahraj(vypocty, Vypocty.EStavPolicka.O, tahy));
+            Assert.Equal(Vypocty.EStavHry.Vyhra, vypocty.StavHry);
+        }
+
+        [Theory]
+        [InlineData(6, 0, 7, 0, 8, 0, 0, 1, 1, 1)]
+        [InlineData(3, 7, 3, 8, 4, 0, 4, 1, 4, 2)]
+        public void PetPresOkrajNevyhrava(params int[] tahy)
+        {
+            Assert.Equal(Vypocty.EStavHry.Bezici, Zahraj(new Vypocty(9), Vypocty.EStavPolicka.X, tahy));
+        }
+
+        /// <summary>
+        /// A board with no five whose every row of five holds both symbols; the last such row to be
+        /// blocked, filling row by row, is the bottom one from column 4, at (6, 8).
+        /// </summary>
+        [Fact]
+        public void RemizaAzJeKazdaRadaZablokovana()
+        {
+            Vypocty vypocty = new Vypocty(9);
+            for (int y = 0; y < 9; y++)
+            {
+                for (int x = 0; x < 9; x++)
+                {
+                    Vypocty.EStavPolicka hrac = (x + 2 * y) % 4 < 2 ? Vypocty.EStavPolicka.X : Vypocty.EStavPolicka.O;
+                    Vypocty.EStavHry stav = vypocty.PridejTah(new Tah(x, y, hrac));
+                    if (x == 6 && y == 8)
+                    {
+                        Assert.Equal(Vypocty.EStavHry.Remiza, stav);
+                        return;
+                    }
+                    Assert.Equal(Vypocty.EStavHry.Bezici, stav);
+                }
+            }
+        }
+
+        [Fact]
+        public void TelefonDokonciSvouPetku()
+        {
+            Vypocty vypocty = new Vypocty(9);
+            Zahraj(vypocty, Vypocty.EStavPolicka.O, 1, 8, 3, 8, 5, 8, 7, 8);
+            Zahraj(vypocty, Vypocty.EStavPolicka.X, 1, 0, 2, 0, 3, 0, 4, 0);
+            int x, y;
+            vypocty.GetOptimalPosition(out x, out y, Vypocty.EStavPolicka.X);
+            Assert.Equal(0, y);
+            Assert.Contains(x, new[] { 0, 5 });
+        }
+
+        [Fact]
+        public void TelefonBlokujeCtyrkuSoupere()
+        {
+            Vypocty vypocty = new Vypocty(9);
+            Zahraj(vypocty, Vypocty.EStavPolicka.X, 0, 0, 8, 0, 0, 8, 8, 8);
+            Zahraj(vypocty, Vypocty.EStavPolicka.O, 2, 4, 3, 4, 4, 4, 5, 4);
+            int x, y;
+            vypocty.GetOptimalPosition(out x, out y, Vypocty.EStavPolicka.X);
+            Assert.Equal(4, y);
+            Assert.Contains(x, new[] { 1, 6 });
+        }
+    }
+}
