@@ -227,6 +227,7 @@ namespace Piskvorky
                 if (PosledniBunka != null)
                     PosledniBunka.Background = new SolidColorBrush(Colors.LightGray);
                 TypHry = typHry;
+                HracuvSymbol = Vypocty.EStavPolicka.O;
                 // Clearing the backing field makes the Vypocty property build a fresh board, whose
                 // starting state and first player are then copied.
                 vypocty = null;

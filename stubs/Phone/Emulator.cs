@@ -62,8 +62,14 @@ namespace Phone
 
         public override void Post(SendOrPostCallback d, object state)
         {
-            if (!this.fronta.IsAddingCompleted)
-                this.fronta.TryAdd(() => d(state));
+            try
+            {
+                this.fronta.Add(() => d(state));
+            }
+            catch (InvalidOperationException)
+            {
+                // The phone is off: a late timer tick or reply goes nowhere.
+            }
         }
 
         public override SynchronizationContext CreateCopy()

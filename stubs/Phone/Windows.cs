@@ -2,7 +2,6 @@
 // with no layout and no drawing.
 using System.Collections.Generic;
 using Phone;
-using System.Windows.Controls;
 
 namespace System.Windows
 {
