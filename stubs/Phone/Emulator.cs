@@ -72,11 +72,6 @@ namespace Phone
             }
         }
 
-        public override SynchronizationContext CreateCopy()
-        {
-            return this;
-        }
-
         /// <summary>
         /// Runs one command and answers with what it printed and the screen after it.
         /// </summary>
