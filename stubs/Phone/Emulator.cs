@@ -114,6 +114,7 @@ namespace Phone
         /// </summary>
         public string Screen()
         {
+            string text = null;
             this.Proved(() =>
             {
                 PhoneApplicationPage stranka = this.Stranka();
@@ -122,13 +123,13 @@ namespace Phone
                 for (int i = 0; stranka.ApplicationBar != null && i < stranka.ApplicationBar.MenuItems.Count; i++)
                     this.Vypis("menu " + i + ": " + ((ApplicationBarMenuItem)stranka.ApplicationBar.MenuItems[i]).Text);
                 this.Vypis("");
+                lock (this.vystup)
+                {
+                    text = this.vystup.ToString();
+                    this.vystup.Clear();
+                }
             });
-            lock (this.vystup)
-            {
-                string text = this.vystup.ToString();
-                this.vystup.Clear();
-                return text;
-            }
+            return text;
         }
 
         internal void Vypis(string radek)

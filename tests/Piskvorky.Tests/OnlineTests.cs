@@ -26,11 +26,11 @@ namespace Piskvorky.Tests
         }
 
         /// <summary>
-        /// Lets time pass until the text shows, ten seconds at most.
+        /// Lets time pass until the text shows after what was already on the screen, ten seconds at
+        /// most.
         /// </summary>
-        private static string Cekej(Emulator telefon, string text)
+        private static string Cekej(Emulator telefon, string obrazovka, string text)
         {
-            string obrazovka = "";
             for (int i = 0; i < 50 && !obrazovka.Contains(text); i++)
                 obrazovka += telefon.Command("wait 0.2");
             return obrazovka;
@@ -46,8 +46,8 @@ namespace Piskvorky.Tests
         private Guid OdeslanaVyzva(Emulator telefon)
         {
             telefon.Command("menu 2");
-            Vyzvi(telefon, "pepa@seznam.cz", "Karel");
-            Assert.Contains("MessageBox: : Soupeři byla odeslána výzva.\n[MainPage]", Cekej(telefon, "[MainPage]"));
+            string obrazovka = Cekej(telefon, Vyzvi(telefon, "pepa@seznam.cz", "Karel"), "[MainPage]");
+            Assert.Contains("MessageBox: : Soupeři byla odeslána výzva.\n[MainPage]", obrazovka);
             Assert.Contains("Výzva pro pepa@seznam.cz", this.konzole.ToString());
             return Guid.Parse(Regex.Match(this.konzole.ToString(), "hra ([0-9a-f-]{36})").Groups[1].Value);
         }
@@ -89,10 +89,15 @@ namespace Piskvorky.Tests
                     Guid id = this.OdeslanaVyzva(telefon);
                     WebService hra = sluzba.Services.GetRequiredService<WebService>();
                     hra.PridejTah(id, 4, 4, "O");
-                    Assert.Equal('o', HraTests.Deska(Cekej(telefon, "....o....\n"))[4][4]);
+                    Assert.Equal('o', HraTests.Deska(Cekej(telefon, "", "....o....\n"))[4][4]);
                     Assert.Equal('x', HraTests.Deska(HraTests.Poloz(telefon, 5, 5))[5][5]);
-                    telefon.Command("wait 0.5");
-                    Assert.Equal(new[] { 5, 5 }, hra.DejTah(id));
+                    int[] tah = hra.DejTah(id);
+                    for (int i = 0; i < 50 && tah[0] != 5; i++)
+                    {
+                        telefon.Command("wait 0.2");
+                        tah = hra.DejTah(id);
+                    }
+                    Assert.Equal(new[] { 5, 5 }, tah);
 
                     // A game against the phone after the online one gives the player o again.
                     telefon.Command("menu 0");
@@ -111,8 +116,7 @@ namespace Piskvorky.Tests
             using (Emulator telefon = Emulator.Start(typeof(App)))
             {
                 telefon.Command("menu 2");
-                Vyzvi(telefon, "pepa@seznam.cz", "Karel");
-                string obrazovka = Cekej(telefon, "Výzvu se nepodařilo odeslat.");
+                string obrazovka = Cekej(telefon, Vyzvi(telefon, "pepa@seznam.cz", "Karel"), "Výzvu se nepodařilo odeslat.");
                 Assert.Contains("MessageBox: : Výzvu se nepodařilo odeslat.\n[NovaHraPage]", obrazovka);
                 Assert.DoesNotContain("[MainPage]", obrazovka);
             }

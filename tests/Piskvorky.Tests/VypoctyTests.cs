@@ -65,28 +65,21 @@ namespace Piskvorky.Tests
             }
         }
 
-        [Fact]
-        public void TelefonDokonciSvouPetku()
+        /// <summary>
+        /// The phone (x) takes the fifth square of its own four, and blocks the opponent's four.
+        /// </summary>
+        [Theory]
+        [InlineData(Vypocty.EStavPolicka.X, 0, 1)]
+        [InlineData(Vypocty.EStavPolicka.O, 4, 2)]
+        public void TelefonDokonciPetkuNeboBlokujeCtyrku(Vypocty.EStavPolicka ctyrka, int y, int x)
         {
             Vypocty vypocty = new Vypocty(9);
-            Zahraj(vypocty, Vypocty.EStavPolicka.O, 1, 8, 3, 8, 5, 8, 7, 8);
-            Zahraj(vypocty, Vypocty.EStavPolicka.X, 1, 0, 2, 0, 3, 0, 4, 0);
-            int x, y;
-            vypocty.GetOptimalPosition(out x, out y, Vypocty.EStavPolicka.X);
-            Assert.Equal(0, y);
-            Assert.Contains(x, new[] { 0, 5 });
-        }
-
-        [Fact]
-        public void TelefonBlokujeCtyrkuSoupere()
-        {
-            Vypocty vypocty = new Vypocty(9);
-            Zahraj(vypocty, Vypocty.EStavPolicka.X, 0, 0, 8, 0, 0, 8, 8, 8);
-            Zahraj(vypocty, Vypocty.EStavPolicka.O, 2, 4, 3, 4, 4, 4, 5, 4);
-            int x, y;
-            vypocty.GetOptimalPosition(out x, out y, Vypocty.EStavPolicka.X);
-            Assert.Equal(4, y);
-            Assert.Contains(x, new[] { 1, 6 });
+            Zahraj(vypocty, ctyrka == Vypocty.EStavPolicka.X ? Vypocty.EStavPolicka.O : Vypocty.EStavPolicka.X, 0, 8, 2, 8, 6, 8, 8, 8);
+            Zahraj(vypocty, ctyrka, x, y, x + 1, y, x + 2, y, x + 3, y);
+            int xTelefonu, yTelefonu;
+            vypocty.GetOptimalPosition(out xTelefonu, out yTelefonu, Vypocty.EStavPolicka.X);
+            Assert.Equal(y, yTelefonu);
+            Assert.Contains(xTelefonu, new[] { x - 1, x + 4 });
         }
     }
 }
