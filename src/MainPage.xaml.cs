@@ -113,11 +113,13 @@ namespace Piskvorky
             if (this.NavigationContext.QueryString.Keys.Contains("id"))
             {
                 HracuvSymbol = Vypocty.EStavPolicka.X;
-                // These read from the current Vypocty instance; the handlers are attached on every
-                // such navigation.
+                // These read from the current Vypocty instance; the handlers are detached first, so
+                // a return to this page keeps one of each.
                 StavHry = Vypocty.StavHry;
                 HracNaTahu = Vypocty.HracNaTahu;
                 TypHry = ETypHry.ClovekVsClovekPresInternet;
+                WebService.DejTahCompleted -= new EventHandler<DejTahCompletedEventArgs>(WebService_DejTahCompleted);
+                WebService.PridejTahCompleted -= new EventHandler<AsyncCompletedEventArgs>(WebService_PridejTahCompleted);
                 WebService.DejTahCompleted += new EventHandler<DejTahCompletedEventArgs>(WebService_DejTahCompleted);
                 WebService.PridejTahCompleted += new EventHandler<AsyncCompletedEventArgs>(WebService_PridejTahCompleted);
                 GameId = new Guid(NavigationContext.QueryString["id"]);
@@ -208,6 +210,7 @@ namespace Piskvorky
             // must run before XNA audio plays in a Silverlight app.
             Stream stream = TitleContainer.OpenStream("Tah.wav");
             SoundEffect effect = SoundEffect.FromStream(stream);
+            stream.Dispose();
             FrameworkDispatcher.Update();
             effect.Play();
         }
@@ -226,6 +229,9 @@ namespace Piskvorky
                 Timer.Stop();
                 if (PosledniBunka != null)
                     PosledniBunka.Background = new SolidColorBrush(Colors.LightGray);
+                if (OznacenaBunka != null)
+                    OznacenaBunka.Background = new SolidColorBrush(Colors.LightGray);
+                OznacenaBunka = null;
                 TypHry = typHry;
                 HracuvSymbol = Vypocty.EStavPolicka.O;
                 // Clearing the backing field makes the Vypocty property build a fresh board, whose
@@ -329,11 +335,10 @@ namespace Piskvorky
                 {                    
                     int xPocitaci, yPocitaci;                 
                     // The phone answers through a recursive AddDraw with souperuvTah true, which
-                    // skips the two-tap selection and the turn check; that call flips the turn
-                    // back to the player.
+                    // skips the two-tap selection and the turn check; that call plays the sound and
+                    // flips the turn back to the player.
                     Vypocty.GetOptimalPosition(out xPocitaci, out yPocitaci, HracNaTahu);                  
                     AddDraw(xPocitaci, yPocitaci, true);
-                    ZahrajZvuk();
                 }
             }         
         }        

@@ -50,7 +50,7 @@ namespace Piskvorky
                 return;
             }
 
-            else if (!Regex.Match(tbEmailSoupere.Text, "^((?:(?:(?:[a-zA-Z0-9][\\.\\-\\+_]?)*)[a-zA-Z0-9])+)\\@((?:(?:(?:[a-zA-Z0-9][\\.\\-_]?){0,62})[a-zA-Z0-9])+)\\.([a-zA-Z0-9]{2,6})$").Success)
+            else if (!Regex.Match(tbEmailSoupere.Text, "^([a-zA-Z0-9](?:[\\.\\-\\+_]?[a-zA-Z0-9])*)\\@([a-zA-Z0-9](?:[\\.\\-_]?[a-zA-Z0-9])*)\\.([a-zA-Z0-9]{2,6})$").Success)
             {
                 MessageBox.Show(AppResources.NovaHraPageZadejEmailSoupereVeSpravnemFormatu);
                 return;
@@ -95,6 +95,7 @@ namespace Piskvorky
         // Efekt pro zmacknuti hardwerovyho tlacitka zpet
         private void PhoneApplicationPage_BackKeyPress(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            e.Cancel = true;
             NavigationService.GoBack();
         }   
 

@@ -299,14 +299,15 @@ namespace Piskvorky
         private void RecalcValue(short countInRowCurrentPlayer, short countInRowOpponentPlayer, ref int fieldValueForCurrentPlayer, ref int fieldValueForOpponentPlayer)
         {
             // A window the opponent has not entered raises this player's value by the step between
-            // counts, e.g. from 1 to 2 pieces adds 20 - 4 = 16.
+            // counts, e.g. from 1 to 2 pieces adds 20 - 4 = 16. This player's first piece in a window
+            // the opponent has entered takes back all the opponent gained there, Values[count + 1].
             if (countInRowOpponentPlayer == 0)
             {
                 fieldValueForCurrentPlayer += Values[countInRowCurrentPlayer + 1] - Values[countInRowCurrentPlayer];
             }
             else if (countInRowCurrentPlayer == 1)
             {
-                fieldValueForOpponentPlayer -= Values[countInRowOpponentPlayer];
+                fieldValueForOpponentPlayer -= Values[countInRowOpponentPlayer + 1];
             }
         }
 
@@ -319,8 +320,8 @@ namespace Piskvorky
         public void GetOptimalPosition(out int x, out int y, EStavPolicka stav)
         {
             //init for the first move
-            x = (this.VelikostHraciPlochy + 1) / 2;
-            y = (this.VelikostHraciPlochy + 1) / 2;
+            x = this.VelikostHraciPlochy / 2;
+            y = this.VelikostHraciPlochy / 2;
 
             int bestValue;
 

@@ -32,7 +32,6 @@ namespace System.Windows.Navigation
     {
         private readonly PhoneApplicationFrame ramec;
         private readonly Stack<PhoneApplicationPage> zpet = new Stack<PhoneApplicationPage>();
-        internal bool Ceka;
 
         internal NavigationService(PhoneApplicationFrame ramec)
         {
@@ -74,10 +73,8 @@ namespace System.Windows.Navigation
 
         private void Proved(Func<PhoneApplicationPage> stranka, Uri uri)
         {
-            this.Ceka = true;
             SynchronizationContext.Current.Post(_ =>
             {
-                this.Ceka = false;
                 this.ramec.Content = stranka();
                 ((PhoneApplicationPage)this.ramec.Content).Zobrazena(new NavigationEventArgs(uri));
             }, null);
@@ -121,13 +118,13 @@ namespace Microsoft.Phone.Controls
         }
 
         /// <summary>
-        /// The back key goes back only if the page neither cancelled nor went back itself.
+        /// The back key goes back unless the page cancelled it, as on the phone.
         /// </summary>
         internal void StiskniZpet()
         {
             CancelEventArgs e = new CancelEventArgs();
             this.BackKeyPress?.Invoke(this, e);
-            if (!e.Cancel && !this.NavigationService.Ceka && this.NavigationService.CanGoBack)
+            if (!e.Cancel && this.NavigationService.CanGoBack)
                 this.NavigationService.GoBack();
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Builder;
@@ -63,6 +64,9 @@ namespace Piskvorky.Tests
                     Assert.Contains("[NovaHraPage]\nPIŠKVORKY\nnová hra\nE-mail soupeře", telefon.Command("menu 2"));
                     Assert.Contains("MessageBox: : Zadej e-mail soupeře.", Vyzvi(telefon, "", "Karel"));
                     Assert.Contains("MessageBox: : Zadej e-mail soupeře ve správném formátu.", Vyzvi(telefon, "pepa@seznam", "Karel"));
+                    Stopwatch stopky = Stopwatch.StartNew();
+                    Assert.Contains("MessageBox: : Zadej e-mail soupeře ve správném formátu.", Vyzvi(telefon, "karelnovakkarelnovakkarelnovak", "Karel"));
+                    Assert.True(stopky.Elapsed < TimeSpan.FromSeconds(5));
                     Assert.Contains("MessageBox: : Zadej svoje jméno.", Vyzvi(telefon, "pepa@seznam.cz", ""));
                     telefon.Command("click btnZpet");
                     this.OdeslanaVyzva(telefon);

@@ -81,5 +81,19 @@ namespace Piskvorky.Tests
             Assert.Equal(y, yTelefonu);
             Assert.Contains(xTelefonu, new[] { x - 1, x + 4 });
         }
+
+        /// <summary>
+        /// A four of o blocked by x at both ends is worth nothing: the phone plays away from its row.
+        /// </summary>
+        [Fact]
+        public void TelefonNehrajeKZablokovaneCtyrce()
+        {
+            Vypocty vypocty = new Vypocty(9);
+            Zahraj(vypocty, Vypocty.EStavPolicka.O, 1, 4, 2, 4, 3, 4, 4, 4);
+            Zahraj(vypocty, Vypocty.EStavPolicka.X, 0, 4, 5, 4);
+            int xTelefonu, yTelefonu;
+            vypocty.GetOptimalPosition(out xTelefonu, out yTelefonu, Vypocty.EStavPolicka.X);
+            Assert.NotEqual(4, yTelefonu);
+        }
     }
 }
