@@ -75,7 +75,7 @@ namespace Piskvorky
                     return EStavPolicka.O; // urcuji zacatek hry
 
                 // O moves first; after that the turn alternates from the last move's player.
-                return (EStavPolicka)(PosledniTah.StavPolicka == EStavPolicka.X ? 2 : 1);
+                return PosledniTah.StavPolicka == EStavPolicka.X ? EStavPolicka.O : EStavPolicka.X;
             }
         }
 
