@@ -216,17 +216,17 @@ namespace Piskvorky
             {
                 for (int i = 0; i < RowLenght; i++)
                 {
-                    short X = DirectionSigns[s, 0];
-                    short Y = DirectionSigns[s, 1];
+                    short dx = DirectionSigns[s, 0];
+                    short dy = DirectionSigns[s, 1];
 
-                    int x = tah.X + i * X;
-                    int y = tah.Y + i * Y;
+                    int x = tah.X + i * dx;
+                    int y = tah.Y + i * dy;
 
 
                     // The anchor must lie where the whole five-square window, stepping back by the
                     // direction, stays on the board; a zero step needs no check on that axis.
-                    if ((X == -1 && x >= 0 && x <= VelikostHraciPlochy - RowLenght || X == 1 && x >= RowLenght - 1 && x < VelikostHraciPlochy || X == 0)
-                        && (Y == -1 && y >= 0 && y <= VelikostHraciPlochy - RowLenght || Y == 1 && y >= RowLenght - 1 && y < VelikostHraciPlochy || Y == 0))
+                    if ((dx == -1 && x >= 0 && x <= VelikostHraciPlochy - RowLenght || dx == 1 && x >= RowLenght - 1 && x < VelikostHraciPlochy || dx == 0)
+                        && (dy == -1 && y >= 0 && y <= VelikostHraciPlochy - RowLenght || dy == 1 && y >= RowLenght - 1 && y < VelikostHraciPlochy || dy == 0))
                     {
 
                         // Counts this piece in the window; on the fifth piece the game is won and
@@ -243,8 +243,8 @@ namespace Piskvorky
                         // GetOptimalPosition skips those.
                         for (int rowIndex = 0; rowIndex < RowLenght; ++rowIndex)
                         {
-                            int imaginaryX = x - rowIndex * X;
-                            int imaginaryY = y - rowIndex * Y;
+                            int imaginaryX = x - rowIndex * dx;
+                            int imaginaryY = y - rowIndex * dy;
 
                             this.RecalcValue(
                                 this.PiecesInRow[x, y, s, (int)tah.StavPolicka],
